@@ -19,6 +19,7 @@ namespace MultiPointMonitor {
             nodeList = new List<TempNode>();
             // A Forms timer raises Tick on the UI thread.
             myTimer = new Timer();          //计时器
+            myTimer.Interval = MY_TIMER_PEROID;
             myTimer.Tick += new EventHandler(myTimer_Tick);
             myTimer.Start();    //启动计时器
             count = (ushort)nodeList.Count;

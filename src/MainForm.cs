@@ -72,7 +72,7 @@ namespace MultiPointMonitor
         /// <param name="data"> data array will be calculated</param>
         /// <param name="len"> length of array</param>
         /// <returns> fcs value</returns>
-        private byte? CalFcs(byte[] data, byte len)
+        internal static byte? CalFcs(byte[] data, byte len)
         {
             byte? fcs = null;
             if (data != null) fcs = 0;
@@ -537,7 +537,7 @@ namespace MultiPointMonitor
             if ((sensorListForm == null) || (sensorListForm.IsDisposed))
             {
                 sensorListForm = new ListForm();
-                sensorListForm.MdiParent = this;
+                sensorListForm.TopLevel = false;
                 sensorListForm.Parent = splitContainer1.Panel2;
                 sensorListForm.Dock = DockStyle.Fill;
             }
@@ -551,7 +551,7 @@ namespace MultiPointMonitor
             if ((splitDisplayForm == null) || (splitDisplayForm.IsDisposed))
             {
                 splitDisplayForm = new WaveForm();
-                splitDisplayForm.MdiParent = this;
+                splitDisplayForm.TopLevel = false;
                 splitDisplayForm.Parent = splitContainer1.Panel2;
                 splitDisplayForm.Dock = DockStyle.Fill;
             }
@@ -685,6 +685,7 @@ namespace MultiPointMonitor
                 this.sensorListWindowInit();
             }
             sensorListForm.Show();
+            sensorListForm.BringToFront();
             sensorListForm.WindowState = FormWindowState.Normal;
             if ((splitDisplayForm != null) && !(splitDisplayForm.IsDisposed))
                 splitDisplayForm.WindowState = FormWindowState.Minimized;
@@ -700,6 +701,7 @@ namespace MultiPointMonitor
                 this.splitDisplayInit();
             }
             splitDisplayForm.Show();
+            splitDisplayForm.BringToFront();
             //must be set the window state to normal in the time of calling form, because embedding code need 
             splitDisplayForm.WindowState = FormWindowState.Normal;
         }
@@ -788,6 +790,7 @@ namespace MultiPointMonitor
                 this.AliasFormInit();
 
             aliasSetForm.Show();
+            aliasSetForm.BringToFront();
             aliasSetForm.WindowState = FormWindowState.Normal;
         }
 
@@ -796,7 +799,7 @@ namespace MultiPointMonitor
             if ((aliasSetForm == null) || (aliasSetForm.IsDisposed))
             {
                 aliasSetForm = new AliasMap();
-                aliasSetForm.MdiParent = this;
+                aliasSetForm.TopLevel = false;
                 aliasSetForm.Parent = splitContainer1.Panel2;
                 aliasSetForm.Dock = DockStyle.Fill;
             }

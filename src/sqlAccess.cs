@@ -38,9 +38,9 @@ namespace MultiPointMonitor
             tableList.Clear();
             DataBasePath = "";
             DateChangedThread = new Thread(DateMonitor);
-            threadRunFlag = false;
+            DateChangedThread.IsBackground = true;
 
-            DateChangedThread.Start();
+            DateThreadStart();
         }
 
         public sqlAccess(string accessDataBasePath)  //accessDataBasePath是access数据库文件带后缀的完整路径
@@ -50,9 +50,9 @@ namespace MultiPointMonitor
             tableList.Clear();
             DataBasePath = accessDataBasePath;
             DateChangedThread = new Thread(DateMonitor);
-            threadRunFlag = false;
+            DateChangedThread.IsBackground = true;
 
-            DateChangedThread.Start();
+            DateThreadStart();
         }
         ~sqlAccess()
         {
