@@ -35,7 +35,7 @@ namespace MultiPointMonitor.Tests {
             Assert.Equal("", OperINI.IniReadValue("0x0002"));
             Assert.Equal("[Other]\r\na=1\r\n[AliasName]\r\n0x0001=Office\r\n", File.ReadAllText(OperINI.path));
         }
-    
+
         [Fact]
         public void SaveAsksWritesTheTextWithItsSectionAndReloadsTheMap() {
             Reflect.WriteAliasMap("");

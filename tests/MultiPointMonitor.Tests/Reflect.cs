@@ -99,7 +99,7 @@ namespace MultiPointMonitor.Tests {
         /// A file of the checkout, found from the tests' output folder upwards.
         /// </summary>
         public static string CheckoutFile(string relative) {
-            for (string dir = AppDomain.CurrentDomain.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir)) {
+            for (string dir = Folder; dir != null; dir = Path.GetDirectoryName(dir)) {
                 if (File.Exists(Path.Combine(dir, relative))) {
                     return Path.Combine(dir, relative);
                 }

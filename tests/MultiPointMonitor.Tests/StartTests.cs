@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MultiPointMonitor.Tests {
     /// <summary>
-    /// The main window: start and the About window.
+    /// The main window: start, the port dialog and the About window.
     /// </summary>
     public class StartTests {
         [Fact]
@@ -45,7 +45,7 @@ namespace MultiPointMonitor.Tests {
             Reflect.Get<Button>(about, "btnClose").PerformClick();
             Assert.True(about.IsDisposed);
         }
-    
+
         [Fact]
         public void PortDialogWithoutANameWarnsAndStaysOpen() {
             var dialog = new ComSelect();
