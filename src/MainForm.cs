@@ -378,7 +378,9 @@ namespace MultiPointMonitor
         private void AppExit()
         {
             // The reader thread is stopped before the port is closed and disposed, so it never
-            // polls a closed port.
+            // polls a closed port; the network queries stop too and their count starts again.
+            RFTimer.Stop();
+            RFGetInfoCnt = 0;
             ComReadThreadStop();
             MPMComClose();
         }
@@ -582,9 +584,9 @@ namespace MultiPointMonitor
             //data store path
             dataStorePath = Application.StartupPath + "\\data";
             sqlAccessDataBase = new sqlAccess();
-            // splitDisplayInit must run before this line, since the delegate is bound to the
-            // current splitDisplayForm instance.
-            sensorSelectAction = new Action<string>(splitDisplayForm.PickUpSensorName);
+            // The chart is looked up at each selection and made again if it was closed, so the
+            // selection never goes to a disposed window.
+            sensorSelectAction = new Action<string>(name => { splitDisplayInit(); splitDisplayForm.PickUpSensorName(name); });
             WarnFunAction = new Action<String>(MessageShow);
             UserAddressSetCBack = new Action<SerialRead>(ListForm.UserAddressSetResult);
             AddSensorNodeAction = new Action(this.AddTableToTreeView);
@@ -605,7 +607,11 @@ namespace MultiPointMonitor
                 //Get the user selected serial port handle
                 workSerialPort = serialPortForm.ComSelected;
                 //initilize the serial port
-                serial_port_init();
+                if (!serial_port_init())
+                {
+                    MPMComClose();
+                    return;
+                }
                 //add device name to tree view
                 this.TreeViewAddDevice(workSerialPort);
                 // Tables already in the database are listed straight away, before any new readings

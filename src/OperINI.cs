@@ -35,7 +35,7 @@ namespace MultiPointMonitor {
                 // missing.
                 string DIRECTORY_PATH = Path.Combine(Application.StartupPath, @"config");
                 Directory.CreateDirectory(DIRECTORY_PATH);
-                File.Create(filePath);
+                File.Create(filePath).Close();
             }
         }
         /// <summary>

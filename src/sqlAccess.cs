@@ -169,12 +169,13 @@ namespace MultiPointMonitor
                     conn.Open();
                     cmd.ExecuteNonQuery();
                     // The name is cached only after the create statement succeeds; if it throws,
-                    // the method still returns true.
+                    // the method returns false.
                     tableList.Add(tableName);
                 }
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message);
+                    return false;
                 }
                
             }
@@ -260,7 +261,10 @@ namespace MultiPointMonitor
             // file gets its tables on first insert.
             if (!tableList.Contains(tableName))  // 检查当前数据文件中是否存在此表格
             {
-                CreateAccessTable(tableName);   // 如果此文件中不存在表格，则建立
+                if (!CreateAccessTable(tableName))   // 如果此文件中不存在表格，则建立
+                {
+                    return;
+                }
             }
 
             using (OleDbConnection conn = new OleDbConnection(connectionString))
@@ -281,8 +285,9 @@ namespace MultiPointMonitor
                     cmd.ExecuteNonQuery();
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Console.WriteLine(ex.Message);
                 }
             }
 

@@ -38,7 +38,10 @@ namespace MultiPointMonitor.Tests {
 
         [Fact]
         public void SaveAsksWritesTheTextWithItsSectionAndReloadsTheMap() {
-            Reflect.WriteAliasMap("");
+            // On a first start the map's file is made, and left free for the editor.
+            File.Delete(OperINI.path);
+            OperINI.ReadSectionValues();
+            Assert.Equal("", File.ReadAllText(OperINI.path));
             var map = new AliasMap();
             map.Show();
             TextBox text = Reflect.Get<TextBox>(map, "txtIniFile");

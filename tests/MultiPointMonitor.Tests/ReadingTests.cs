@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -46,6 +47,19 @@ namespace MultiPointMonitor.Tests {
                     Assert.Equal(77, row.GetInt32(4));
                 }
             }
+
+            // A reading that can't be stored is reported, not dropped in silence.
+            File.Delete(sqlAccess.DataBasePath);
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try {
+                Reflect.Receive(form, Reflect.Packet(-2, 4, 45, 3, 0x1B2C, 0x0004, 77));
+            }
+            finally {
+                Console.SetOut(console);
+            }
+            Assert.Contains("sensor:1B2C", output.ToString());
         }
 
         [Fact]

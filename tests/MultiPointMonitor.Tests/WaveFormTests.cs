@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using ZedGraph;
 
@@ -33,6 +34,28 @@ namespace MultiPointMonitor.Tests {
 
             Assert.Equal(new[] { 21.5, 22, 22.5 }, Temperatures(wave, "0001"));
             Assert.Equal(new[] { -3.0 }, Temperatures(wave, "0002"));
+        }
+
+        [Fact]
+        public void TreeClickReachesTheChartAfterItWasClosed() {
+            MainForm form = Reflect.OpenMainForm();
+            Reflect.Call(form, "TreeViewAddDevice", new System.IO.Ports.SerialPort("/dev/ttyUSB9"));
+            Reflect.Receive(form, Reflect.Packet(19, 5, 40, 0, 0x0C0D, 1, 90));
+            TreeNode sensor = Reflect.Get<TreeView>(form, "treDeviceList").Nodes[1].Nodes["sensor:0C0D"];
+            Func<WaveForm> chart = () => Reflect.Get<WaveForm>(form, "splitDisplayForm");
+            Func<string> shown = () => Reflect.Get<ZedGraphControl>(chart(), "zgcWave").GraphPane.Title.Text;
+
+            // Closed, then opened again from the menu; then closed and not opened again.
+            foreach (bool reopen in new[] { true, false }) {
+                Reflect.Call(form, "MenuItemWave_Click", form, EventArgs.Empty);
+                chart().Close();
+                if (reopen) {
+                    Reflect.Call(form, "MenuItemWave_Click", form, EventArgs.Empty);
+                }
+                Reflect.Call(form, "treDeviceList_NodeMouseClick", form, new TreeNodeMouseClickEventArgs(sensor, MouseButtons.Left, 1, 0, 0));
+                Assert.Equal("sensor:0C0D", shown());
+                Assert.False(chart().IsDisposed);
+            }
         }
 
         [Fact]
