@@ -29,7 +29,7 @@ namespace MultiPointMonitor {
                 foreach(TempNode node in nodeList) {
                     // Age counts ticks since the last reading and stops at 10; AddElement resets
                     // it to 0.
-                    if(node.Age < 10) {
+                    if(node.Age < TempNode.MAX_AGE_LIMIT) {
                         node.Age++;
                     }
                 }
