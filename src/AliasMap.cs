@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
@@ -50,7 +49,7 @@ namespace MultiPointMonitor {
                         StreamWriter writer = new StreamWriter(OperINI.path, false);
                         //确认[AliasName]区域存在
                         ushort index = 0;
-                        for (; index < txtIniFile.Lines.Count<string>(); index++) {
+                        for (; index < txtIniFile.Lines.Length; index++) {
                             // Trim lets an indented or padded header line still count as the
                             // section.
                             if (txtIniFile.Lines[index].Trim().Equals("[AliasName]")) {
@@ -59,7 +58,7 @@ namespace MultiPointMonitor {
                         }
                         // No [AliasName] header found: append it, after a line break unless the
                         // text is blank, so the header starts its own line.
-                        if (index == txtIniFile.Lines.Count<string>()) {
+                        if (index == txtIniFile.Lines.Length) {
                             if (!txtIniFile.Text.Trim().Equals("")) {
                                 txtIniFile.Text += "\r\n";
                             }

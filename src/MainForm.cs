@@ -227,21 +227,21 @@ namespace MultiPointMonitor
                 if (sensorNode.Humidy < 0) sensorNode.Humidy -= onePackBuff[3] / 10.0f;
                 else sensorNode.Humidy += onePackBuff[3] / 10.0f;
                 //temperature node address hex 
-                ushort address = Convert.ToUInt16(onePackBuff[5]);
+                ushort address = onePackBuff[5];
                 //high byte
                 address <<= 8;
-                address += Convert.ToUInt16(onePackBuff[4]);
+                address += onePackBuff[4];
                 sensorNode.Address = address;
                 //user define address
-                address = Convert.ToUInt16(onePackBuff[7]);
+                address = onePackBuff[7];
                 //high byte
                 address <<= 8;
-                address += Convert.ToUInt16(onePackBuff[6]);
+                address += onePackBuff[6];
                 sensorNode.AddressUserDefine = address;
                 //read alias name from INI file
                 sensorNode.AliasName = OperINI.GetAliasNameFromIni("0x" + sensorNode.AddressUserDefine.ToString("X4"));
                 //battery capacity
-                sensorNode.BatCapality = Convert.ToByte(onePackBuff[8]);
+                sensorNode.BatCapality = onePackBuff[8];
 
                 //add sensor node to sensor node list
                 sensorNodeLink.AddElement(sensorNode);
@@ -290,15 +290,13 @@ namespace MultiPointMonitor
                         case 0x09:
                             {
                                 //get channel command
-                                byte channel = dataArray.ReadBuff[4];
-                                coordinatorInfo.Channel = channel;
+                                coordinatorInfo.Channel = dataArray.ReadBuff[4];
                                 RFGetInfoCnt++;
                             } break;
                         case 0x1D:
                             {
                                 //get network open command
-                                bool isNetworkFlag = Convert.ToBoolean(dataArray.ReadBuff[4]);
-                                coordinatorInfo.NetworkFlag = isNetworkFlag;
+                                coordinatorInfo.NetworkFlag = Convert.ToBoolean(dataArray.ReadBuff[4]);
                                 RFGetInfoCnt++;
                             } break;
                         // Unknown commands are ignored and do not count toward the three expected
@@ -920,7 +918,7 @@ namespace MultiPointMonitor
             // decoded into it.
             temp = float.MaxValue;
             humidy = float.MaxValue;
-            address = Convert.ToUInt16(0xFFFE);
+            address = 0xFFFE;
             aliasName = "";
             batCapality = 0;
             age = 0;

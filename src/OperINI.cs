@@ -33,8 +33,7 @@ namespace MultiPointMonitor {
             if(!File.Exists(filePath)) {
                 // The config folder is created first, since File.Create fails when the folder is
                 // missing.
-                string DIRECTORY_PATH = Path.Combine(Application.StartupPath, @"config");
-                Directory.CreateDirectory(DIRECTORY_PATH);
+                Directory.CreateDirectory(Path.Combine(Application.StartupPath, @"config"));
                 File.Create(filePath).Close();
             }
         }
@@ -109,8 +108,7 @@ namespace MultiPointMonitor {
                     // "bc".
                     if((Buffer[i] == 0) && ((i - start) > 0)) {
                         // Code page 0 is the system default ANSI code page.
-                        String s = System.Text.Encoding.GetEncoding(0).GetString(Buffer, start, i - start);
-                        Strings.Add(s);
+                        Strings.Add(System.Text.Encoding.GetEncoding(0).GetString(Buffer, start, i - start));
                         start = i + 1;
                     }
                 }

@@ -202,7 +202,7 @@ namespace MultiPointMonitor
 
                     for (int i = 0; i < numTables; i++)
                     {
-                        DataRow aRow = schemaTable.Rows[i] as DataRow;
+                        DataRow aRow = schemaTable.Rows[i];
                         stables[i] = aRow.ItemArray.GetValue(tableNameColIndex).ToString();
                     }
 
