@@ -88,12 +88,12 @@ namespace MultiPointMonitor {
                     // divided by that height.
                     SizeF sizef = g.MeasureString("A", this.txtIniFile.Font);
                     //计算行位置
-                    ushort xh = (ushort)Math.Floor(e.Location.Y / sizef.Height);
+                    ushort row = (ushort)Math.Floor(e.Location.Y / sizef.Height);
                     int pos = 0;
                     try {
                         // A click below the last line gives a row past the end of Lines; the throw
                         // is caught and the caret stays where it was.
-                        string str = this.txtIniFile.Lines[xh];
+                        string str = this.txtIniFile.Lines[row];
                         //计算列位置
                         pos = 0;
                         for (; pos < str.Length; pos++) {
@@ -104,13 +104,13 @@ namespace MultiPointMonitor {
                             }
                         }
                         //前几行共占用的字符数
-                        for (ushort i = 0; i < xh; i++) {
+                        for (ushort i = 0; i < row; i++) {
                             pos += this.txtIniFile.Lines[i].Length;
                         }
                         // Each earlier line is followed by "\r\n", which Lines[i].Length leaves
                         // out, so two characters are added per line. Example: click on row 2,
                         // column 3, with rows 0 and 1 of 5 and 7 characters gives 3+5+7+2*2 = 19.
-                        pos += xh * 2;
+                        pos += row * 2;
                         //使文本框控件光标定位到文字之间
                         this.txtIniFile.Select(pos, 0);
                     }

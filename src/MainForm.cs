@@ -32,7 +32,7 @@ namespace MultiPointMonitor
 
         Thread serial_read_thread;
         SerialRead comReadBuffer;
-        private bool SerialThreadExitFlag;
+        private bool SerialThreadRunFlag;
         private bool comValidFlag;
         private bool reReadFlag;
 
@@ -109,7 +109,7 @@ namespace MultiPointMonitor
                 ComReadThreadStart();
                 // This starts the query sequence at 100 ms. The first tick sends the PAN ID query
                 // because RFTimerDelayCnt is 0.
-                MyTimerTick(APPLICATION_DELAY_TIME);
+                RFTimerStart(APPLICATION_DELAY_TIME);
                 return true;
             }
             catch (UnauthorizedAccessException) { MessageBox.Show("对端口的访问被拒绝", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error); }
@@ -127,9 +127,9 @@ namespace MultiPointMonitor
         {
             int serial_read_len = 0;
 
-            // The reader runs only while SerialThreadExitFlag is true; ComReadThreadStop clears it
+            // The reader runs only while SerialThreadRunFlag is true; ComReadThreadStop clears it
             // to end the loop.
-            while (SerialThreadExitFlag)
+            while (SerialThreadRunFlag)
             {
                 try
                 {
@@ -271,11 +271,11 @@ namespace MultiPointMonitor
                     if (cal.Value != dataArray.ReadBuff[6]) return;
                     // The command identifier is little-endian in bytes 2 and 3, and it matches the
                     // third byte of the query that was sent.
-                    ushort uState = dataArray.ReadBuff[3];
-                    uState <<= 8;
-                    uState += dataArray.ReadBuff[2];
+                    ushort command = dataArray.ReadBuff[3];
+                    command <<= 8;
+                    command += dataArray.ReadBuff[2];
 
-                    switch (uState)
+                    switch (command)
                     {
                         //get Pan id command
                         case 0x02:
@@ -318,7 +318,7 @@ namespace MultiPointMonitor
                 ComReadThreadStop();
             serial_read_thread = new Thread(new ThreadStart(PortRead));
             // The flag must be true before Start, or the loop in PortRead would exit immediately.
-            SerialThreadExitFlag = true;
+            SerialThreadRunFlag = true;
             serial_read_thread.Start();
         }
         /// <summary>
@@ -328,7 +328,7 @@ namespace MultiPointMonitor
         {
             if (serial_read_thread.IsAlive)
             {
-                SerialThreadExitFlag = false;
+                SerialThreadRunFlag = false;
                 // Abort wakes the thread even from Sleep, and Join waits until it has actually
                 // ended before the caller goes on.
                 serial_read_thread.Abort();
@@ -388,7 +388,7 @@ namespace MultiPointMonitor
         /// set overflow time of System object timer
         /// </summary>
         /// <param name="ms">overflow time, unit millisecond</param>
-        private void MyTimerTick(ushort ms)
+        private void RFTimerStart(ushort ms)
         {
             // A zero interval is ignored and the timer is not started.
             if (ms == 0) return;
@@ -414,21 +414,21 @@ namespace MultiPointMonitor
                             //send the check command of RF PAN ID
                             PortSend(MainForm.GetPANID, (ushort)(MainForm.GetPANID.Length));
                             //restart the timer
-                            MyTimerTick(APPLICATION_DELAY_TIME);
+                            RFTimerStart(APPLICATION_DELAY_TIME);
                         }
                         else if (RFTimerDelayCnt == 1)
                         {
                             //send the check command of Channel value
                             PortSend(MainForm.GetChannel, (ushort)(MainForm.GetChannel.Length));
                             //restart the timer
-                            MyTimerTick(APPLICATION_DELAY_TIME);
+                            RFTimerStart(APPLICATION_DELAY_TIME);
                         }
                         else if (RFTimerDelayCnt == 2)
                         {
                             //send the check command of Zigbee network information
                             PortSend(MainForm.GetNetwork, (ushort)(MainForm.GetNetwork.Length));
                             //restart the timer
-                            MyTimerTick(APPLICATION_CHECKED_TIME);
+                            RFTimerStart(APPLICATION_CHECKED_TIME);
                         }
                         //counter + 1
                         RFTimerDelayCnt++;
