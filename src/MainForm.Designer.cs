@@ -19,14 +19,14 @@ namespace MultiPointMonitor
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.menuTop = new System.Windows.Forms.MenuStrip();
-            this.ToolStripMenuItem0 = new System.Windows.Forms.ToolStripMenuItem();
+            this.设备ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MenuItemNew = new System.Windows.Forms.ToolStripMenuItem();
             this.MenuItemClose = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.MenuItemAbout = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.MenuItemExit = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.显示方式ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MenuItemListDisplay = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.MenuItemWave = new System.Windows.Forms.ToolStripMenuItem();
@@ -43,8 +43,8 @@ namespace MultiPointMonitor
             // menuTop
             // 
             this.menuTop.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ToolStripMenuItem0,
-            this.toolStripMenuItem1,
+            this.设备ToolStripMenuItem,
+            this.显示方式ToolStripMenuItem,
             this.设置别名ToolStripMenuItem});
             this.menuTop.Location = new System.Drawing.Point(0, 0);
             this.menuTop.Name = "menuTop";
@@ -52,18 +52,18 @@ namespace MultiPointMonitor
             this.menuTop.TabIndex = 0;
             this.menuTop.Text = "menuStrip1";
             // 
-            // ToolStripMenuItem0
+            // 设备ToolStripMenuItem
             // 
-            this.ToolStripMenuItem0.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.设备ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.MenuItemNew,
             this.MenuItemClose,
             this.toolStripSeparator1,
             this.MenuItemAbout,
             this.toolStripSeparator2,
             this.MenuItemExit});
-            this.ToolStripMenuItem0.Name = "ToolStripMenuItem0";
-            this.ToolStripMenuItem0.Size = new System.Drawing.Size(44, 21);
-            this.ToolStripMenuItem0.Text = "设备";
+            this.设备ToolStripMenuItem.Name = "设备ToolStripMenuItem";
+            this.设备ToolStripMenuItem.Size = new System.Drawing.Size(44, 21);
+            this.设备ToolStripMenuItem.Text = "设备";
             // 
             // MenuItemNew
             // 
@@ -103,15 +103,15 @@ namespace MultiPointMonitor
             this.MenuItemExit.Text = "退出";
             this.MenuItemExit.Click += new System.EventHandler(this.MenuItemExit_Click);
             // 
-            // toolStripMenuItem1
+            // 显示方式ToolStripMenuItem
             // 
-            this.toolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.显示方式ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.MenuItemListDisplay,
             this.toolStripSeparator3,
             this.MenuItemWave});
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(68, 21);
-            this.toolStripMenuItem1.Text = "显示方式";
+            this.显示方式ToolStripMenuItem.Name = "显示方式ToolStripMenuItem";
+            this.显示方式ToolStripMenuItem.Size = new System.Drawing.Size(68, 21);
+            this.显示方式ToolStripMenuItem.Text = "显示方式";
             // 
             // MenuItemListDisplay
             // 
@@ -203,7 +203,7 @@ namespace MultiPointMonitor
         #endregion
 
         private System.Windows.Forms.MenuStrip menuTop;
-        private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem0;
+        private System.Windows.Forms.ToolStripMenuItem 设备ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem MenuItemNew;
         private System.Windows.Forms.ToolStripMenuItem MenuItemClose;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
@@ -212,7 +212,7 @@ namespace MultiPointMonitor
         private System.Windows.Forms.ToolStripMenuItem MenuItemExit;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.TreeView treDeviceList;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem 显示方式ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem MenuItemListDisplay;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripMenuItem MenuItemWave;
